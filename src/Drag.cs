@@ -224,7 +224,7 @@ public class Drag : MonoBehaviour
                             gameObject.transform.localPosition = new Vector3(-1.668f, 0.523f, 0);
                             gameObject.GetComponent<SpriteRenderer>().sortingOrder = 2;
                             GameObject.Find("Scene3").GetComponent<Scene3>().Hammer3D();
-                            GameManager.Instance.Chisel2 = false;
+                            GameManager.Instance.Chisel3 = false;
                         }
                     }
                 }
