@@ -38,7 +38,6 @@ namespace DG.Tweening
         internal float delay, duration, elapsed;
         internal int loops = 1;
         internal LoopType loopType;
-        internal Ease ease;
         internal bool speedBased, paused, started;
         internal TweenCallback onComplete;
 
@@ -116,25 +115,23 @@ namespace DG.Tweening
             return t;
         }
 
+        /// <summary>Every ease interpolates linearly here.</summary>
         public static T SetEase<T>(this T t, Ease ease) where T : Tween
         {
-            t.ease = ease;
             return t;
         }
 
         public static T SetEase<T>(this T t, Ease ease, float amplitude, float period) where T : Tween
         {
-            t.ease = ease;
             return t;
+        }
+
+        public static T SetLoops<T>(this T t, int loops) where T : Tween
+        {
+            return t.SetLoops(loops, LoopType.Restart);
         }
 
         /// <summary>-1 loops for ever.</summary>
-        public static T SetLoops<T>(this T t, int loops) where T : Tween
-        {
-            t.loops = loops;
-            return t;
-        }
-
         public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween
         {
             t.loops = loops;

@@ -81,7 +81,8 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public float orthographicSize = 5;
+        const float orthographicSize = 5;
+
         public float aspect = (float)Screen.width / Screen.height;
 
         /// <summary>The enabled camera on the active object tagged MainCamera.</summary>

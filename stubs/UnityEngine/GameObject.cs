@@ -24,8 +24,6 @@ namespace UnityEngine
             Engine.objects.Add(this);
         }
 
-        public bool activeSelf { get { return active; } }
-
         public bool activeInHierarchy
         {
             get { return active && (transform.parent is null || transform.parent.gameObject.activeInHierarchy); }

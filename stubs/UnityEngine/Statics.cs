@@ -7,9 +7,7 @@ namespace UnityEngine
 {
     public enum ScreenOrientation
     {
-        Portrait,
-        LandscapeLeft,
-        LandscapeRight
+        LandscapeLeft
     }
 
     public static class Screen
@@ -33,8 +31,6 @@ namespace UnityEngine
         internal static double now;
 
         public static float deltaTime { get; internal set; }
-
-        public static float time { get { return (float)now; } }
     }
 
     public static class Input
