@@ -15,7 +15,7 @@ public class Scene1To4Tests : Play
         At(5.94f, -5.77f, "RoadPolesSet");
         Do("down 5.94 -5.77", "move 10 -3", "up");
         Assert.Equal(1, Alpha("RoadPoles"));
-        Assert.True(Find("NextBtnShow").activeSelf);
+        Assert.True(Find("NextBtnShow").activeInHierarchy);
         string filling = Do("click NextBtn", "wait 4.6");
         Assert.DoesNotContain("scene 2", filling);
         Assert.InRange(Find("Bar").GetComponent<SpriteRenderer>().size.x, 3.6f, 3.77f);
@@ -30,7 +30,7 @@ public class Scene1To4Tests : Play
         At(6.59f, -4.67f, "Arrow");
         Assert.Equal(1, Alpha("Arrow"));
         Assert.Equal(0, Alpha("RoadPoles"));
-        Assert.False(Find("NextBtnShow").activeSelf);
+        Assert.False(Find("NextBtnShow").activeInHierarchy);
     }
 
     [Fact]
@@ -107,7 +107,7 @@ public class Scene1To4Tests : Play
         Assert.Equal("RoofPlasterAnim", Find("PlasterAnim").GetComponent<Animator>().state);
         At(4.69f, 0, "Main Camera");
         Do("event PlasterAnim TractorStopBtnShow", "hold TruckMove", "event PlasterAnim TractorFinalMove", "event PlasterAnim AnimationChange");
-        Assert.True(Find("NextBtnShow").activeSelf);
+        Assert.True(Find("NextBtnShow").activeInHierarchy);
         Assert.Contains("scene 5", Do("click NextBtn"));
     }
 
