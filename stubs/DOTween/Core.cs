@@ -40,7 +40,7 @@ namespace DG.Tweening.Core
         }
     }
 
-    public static class TweenManager
+    internal static class TweenManager
     {
         static readonly List<Tween> tweens = new List<Tween>();
 
@@ -50,7 +50,7 @@ namespace DG.Tweening.Core
         }
 
         /// <summary>Tweens made while this runs start moving in the next frame.</summary>
-        public static void Update(float dt)
+        internal static void Update(float dt)
         {
             foreach (Tween tween in tweens.ToArray())
             {
@@ -75,7 +75,7 @@ namespace DG.Tweening.Core
             return count;
         }
 
-        public static void Clear()
+        internal static void Clear()
         {
             tweens.Clear();
         }
