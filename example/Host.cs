@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
@@ -144,8 +143,7 @@ public static class Host
         {
             return "the animator of " + name + " is off";
         }
-        const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-        if (!o.GetComponents<MonoBehaviour>().Any(b => b.GetType().GetMethod(method, flags, null, Type.EmptyTypes, null) != null))
+        if (!Engine.Receives(o, method))
         {
             return name + " has no method " + method;
         }

@@ -194,13 +194,24 @@ namespace UnityEngine
             return true;
         }
 
+        /// <summary>Whether a behaviour of the object has that method, so that SendMessage reaches it.</summary>
+        public static bool Receives(GameObject o, string method)
+        {
+            return o.GetComponents<MonoBehaviour>().Any(b => Method(b.GetType(), method) != null);
+        }
+
         internal static void Call(MonoBehaviour behaviour, string method)
         {
             if (behaviour is null)
             {
                 return;
             }
-            Type type = behaviour.GetType();
+            Method(behaviour.GetType(), method)?.Invoke(behaviour, BindingFlags.DoNotWrapExceptions, null, null, null);
+        }
+
+        /// <summary>The parameterless method of that name, public or not, declared on the type or a base script.</summary>
+        static MethodInfo Method(Type type, string method)
+        {
             if (!methods.TryGetValue((type, method), out MethodInfo info))
             {
                 for (Type t = type; info == null && t != typeof(MonoBehaviour); t = t.BaseType)
@@ -209,7 +220,7 @@ namespace UnityEngine
                 }
                 methods[(type, method)] = info;
             }
-            info?.Invoke(behaviour, BindingFlags.DoNotWrapExceptions, null, null, null);
+            return info;
         }
 
         static void DestroyNow(GameObject o)
