@@ -100,6 +100,7 @@ public class Scene8To11Tests : Play
         float low = 0, high = 0;
         List<float> hidden = new List<float>(), shown = new List<float>();
         float run = 0, alpha = Alpha("Text");
+        bool first = true;
         for (int frame = 0; frame < 600; frame++)
         {
             Engine.Frame();
@@ -108,7 +109,8 @@ public class Scene8To11Tests : Play
             run += Engine.FrameTime;
             if (Alpha("Text") != alpha)
             {
-                (alpha == 0 ? hidden : shown).Add(run);
+                if (!first) (alpha == 0 ? hidden : shown).Add(run);
+                first = false;
                 run = 0;
                 alpha = Alpha("Text");
             }
@@ -116,7 +118,7 @@ public class Scene8To11Tests : Play
         Assert.Equal(-5, low, 1);
         Assert.Equal(5, high, 1);
         Assert.NotEmpty(shown);
-        Assert.All(hidden.GetRange(1, hidden.Count - 1), t => Assert.InRange(t, 0.5f, 2.02f));
+        Assert.All(hidden, t => Assert.InRange(t, 0.5f, 2.02f));
         Assert.All(shown, t => Assert.InRange(t, 0.2f, 0.32f));
 
         SmoothFollow2D follow = Find("Main Camera").AddComponent<SmoothFollow2D>();
