@@ -105,7 +105,7 @@ public class DragPaint : MonoBehaviour
                                     // Removing the component ends the drag, and the finished
                                     // roller is handed to the scene.
                                     Destroy(gameObject.GetComponent<DragPaint>());
-                                    Destroy(gameObject.GetComponent<BoxCollider2D>());
+                                    Destroy(gameObject.GetComponent<BoxCollider>());
                                     GameObject.Find("Scene5").GetComponent<Scene5>().RollerB();
                                 }
                             }

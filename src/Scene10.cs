@@ -56,9 +56,8 @@ public class Scene10 : MonoBehaviour
     {
         for (int i = 1; i <= 3; i++)
         {
-            // DOPause only pauses the tyre tweens. TruckForwerd makes new tweens rather than
-            // resuming these.
-            GameObject.Find("ATyre" + i).transform.DOPause();
+            // DOKill ends the tyre tweens where they stand. TruckForwerd makes new ones.
+            GameObject.Find("ATyre" + i).transform.DOKill();
         }
         GameObject.Find("YellowLineDraw").GetComponent<Animator>().enabled = false;
     }

@@ -136,7 +136,7 @@ public class Scene2 : MonoBehaviour
     {
         for (int i = 1; i <= 8; i++)
         {
-            GameObject.Find("Tyre" + i).transform.DOPause();
+            GameObject.Find("Tyre" + i).transform.DOKill();
         }
         GameObject.Find("CuttingANim").GetComponent<Animator>().enabled = false;
     }

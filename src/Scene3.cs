@@ -233,7 +233,7 @@ public class Scene3 : MonoBehaviour
                         ston.AddComponent<Rigidbody2D>();
                         ston.GetComponent<Rigidbody2D>().gravityScale = 0;
                         ston.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeRotation;
-                        ston.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezePositionY;
+                        ston.GetComponent<Rigidbody2D>().constraints |= RigidbodyConstraints2D.FreezePositionY;
                	   } 
                     GameObject.Find("Loader").transform.DOLocalMove(new Vector3(7.49f, -0.88f, 0), 1).SetDelay(0).SetEase(Ease.Linear).OnComplete(() => {
                          GameObject.Find("Chain").GetComponent<Animator>().enabled = false;
@@ -253,7 +253,7 @@ public class Scene3 : MonoBehaviour
     {
         GameObject.Find("Chain").GetComponent<Animator>().enabled = true;
         for (int i = 1; i < 13; i++) {
-        // Wheel1 to Wheel12 each turn 360° every 2 s, looping until paused.
+        // Wheel1 to Wheel12 each turn 360° every 2 s, looping until TruckStop.
         GameObject.Find("Wheel" + i).transform.DOLocalRotate(new Vector3(0, 0, 360), 2, RotateMode.LocalAxisAdd).SetEase(Ease.Linear).SetLoops(-1, LoopType.Restart);
         }
         GameObject.Find("Crane").GetComponent<AudioSource>().Play();
@@ -280,9 +280,9 @@ public class Scene3 : MonoBehaviour
         GameObject.Find("Chain").GetComponent<Animator>().enabled = false;
         for (int i = 1; i < 13; i++)
         {
-            GameObject.Find("Wheel" + i).transform.DOPause();
+            GameObject.Find("Wheel" + i).transform.DOKill();
         }
-            GameObject.Find("Loader").transform.DOPause();
+            GameObject.Find("Loader").transform.DOKill();
     }
     public void NextBtnM()
     {

@@ -46,7 +46,7 @@ public class Scene4 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Button-driven spin is half the intro speed, at one turn every 2 s. Each press stacks new
+	/// Button-driven spin is half the intro speed, at one turn every 2 s. Each press starts new
 	/// rotation tweens on the tyres.
 	/// </summary>
 	public void TractorBtnM()
@@ -60,14 +60,14 @@ public class Scene4 : MonoBehaviour
 	}
 
     /// <summary>
-    /// Pausing the tyres and disabling the Animator freezes both in place, so the next press
+    /// Killing the tyre tweens and disabling the Animator freezes both in place, so the next press
     /// resumes from there.
     /// </summary>
     public void TractorBtnStop()
     {
         for (int i = 1; i < 3; i++)
         {
-            GameObject.Find("Tyre" + i).transform.DOPause();
+            GameObject.Find("Tyre" + i).transform.DOKill();
 
         }
         GameObject.Find("PlasterAnim").GetComponent<Animator>().enabled = false;

@@ -74,8 +74,7 @@ public class Scene7 : MonoBehaviour {
     public void TruckForwerd() {
         for (int i = 1; i <= 3; i++)
         {
-            // DOPause in TruckStp leaves the old tween paused, so each press adds a new looping
-            // tween on the same tyres.
+            // TruckStp kills this tween, so each press adds one new looping tween on the tyres.
             GameObject.Find("Tyre" + i).transform.DOLocalRotate(new Vector3(0, 0, -360), 1f, RotateMode.FastBeyond360).SetEase(Ease.Linear).SetLoops(-1, LoopType.Incremental);
 
         }
@@ -85,7 +84,7 @@ public class Scene7 : MonoBehaviour {
     {
         for (int i = 1; i <= 3; i++)
         {
-            GameObject.Find("Tyre" + i).transform.DOPause();
+            GameObject.Find("Tyre" + i).transform.DOKill();
 
         }
         GameObject.Find("StoneSpread").GetComponent<Animator>().enabled = false;
@@ -105,7 +104,7 @@ public class Scene7 : MonoBehaviour {
     {
         for (int i = 1; i <= 2; i++)
         {
-            GameObject.Find("RTyre" + i).transform.DOPause();
+            GameObject.Find("RTyre" + i).transform.DOKill();
 
         }
         GameObject.Find("Builozr").GetComponent<Animator>().enabled = false;
@@ -124,7 +123,7 @@ public class Scene7 : MonoBehaviour {
     {
         for (int i = 1; i <= 7; i++)
         {
-            GameObject.Find("LTyre" + i).transform.DOPause();
+            GameObject.Find("LTyre" + i).transform.DOKill();
 
         }
         GameObject.Find("Chain").GetComponent<Animator>().enabled =false;

@@ -50,7 +50,7 @@ public class Scene8 : MonoBehaviour {
     {
         for (int i = 1; i <= 2; i++)
         {
-            // Each press adds another looping tween, because TruckStp only pauses the old one.
+            // Each press adds a looping tween, and TruckStp kills it.
             GameObject.Find("Tyre" + i).transform.DOLocalRotate(new Vector3(0, 0, 360), 1f, RotateMode.FastBeyond360).SetEase(Ease.Linear).SetLoops(-1, LoopType.Incremental);
 
         }
@@ -60,7 +60,7 @@ public class Scene8 : MonoBehaviour {
     {
         for (int i = 1; i <= 2; i++)
         {
-            GameObject.Find("Tyre" + i).transform.DOPause();
+            GameObject.Find("Tyre" + i).transform.DOKill();
 
         }
         GameObject.Find("Paths").GetComponent<Animator>().enabled = false;

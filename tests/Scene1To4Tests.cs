@@ -77,6 +77,7 @@ public class Scene1To4Tests : Play
         At(-2.51f, -1.31f, "stone1");
         At(2.8f, -1.14f, "stone2");
         At(-0.1f, -1.6f, "stone3");
+        Assert.Equal(RigidbodyConstraints2D.FreezeRotation | RigidbodyConstraints2D.FreezePositionY, Find("stone3").GetComponent<Rigidbody2D>().constraints);
         GameManager flags = GameManager.Instance;
         Assert.False(flags.Chisel1 || flags.Chisel2 || flags.Chisel3 || flags.Hammer1 || flags.Hammer2 || flags.Hammer3);
         Do("wait 0.5", "hold TruckMoveBtn", "wait 5", "release TruckMoveBtn");

@@ -75,6 +75,11 @@ namespace DG.Tweening.Core
             return count;
         }
 
+        internal static int Kill(object target)
+        {
+            return tweens.RemoveAll(tween => ReferenceEquals(tween.target, target));
+        }
+
         internal static void Clear()
         {
             tweens.Clear();

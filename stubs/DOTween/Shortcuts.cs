@@ -79,6 +79,12 @@ namespace DG.Tweening
             return TweenManager.Pause(t);
         }
 
+        /// <summary>Removes every tween on this transform, where it stands, with no completion; returns how many.</summary>
+        public static int DOKill(this Transform t)
+        {
+            return TweenManager.Kill(t);
+        }
+
         public static Tweener DOColor(this SpriteRenderer r, Color endValue, float duration)
         {
             return new TweenerCore<Color>(r, () => r.color, c => r.color = c, start => endValue,
